@@ -1,0 +1,16 @@
+using DraraRia.Model.CustomAttributes;
+using GarteNor.Views;
+using DraraRia.ViewModel;
+using DraraRia.ViewModel.View;
+
+namespace GarteNor.ViewModel
+{
+    /// <summary>
+    /// Marked IocFactory; each Create yields an IAboutCommand for the given main view.
+    /// </summary>
+    [IocFactory]
+    public interface IAboutCommandFactory
+    {
+        IAboutCommand Create(IMainView mainView);
+    }
+}

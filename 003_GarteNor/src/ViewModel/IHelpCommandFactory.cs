@@ -1,0 +1,16 @@
+using DraraRia.Model.CustomAttributes;
+using GarteNor.Views;
+using DraraRia.ViewModel;
+using DraraRia.ViewModel.View;
+
+namespace GarteNor.ViewModel
+{
+    /// <summary>
+    /// Marked IocFactory; each Create yields an IHelpCommand for the given main view.
+    /// </summary>
+    [IocFactory]
+    public interface IHelpCommandFactory
+    {
+        IHelpCommand Create(IMainView mainView);
+    }
+}

@@ -1,0 +1,10 @@
+namespace DraraRia.ViewModel.Core
+{
+  /// <summary>
+  /// Restarts the running application.
+  /// </summary>
+  public interface IApplicationRestarter
+  {
+    void Restart();
+  }
+}

@@ -1,0 +1,23 @@
+using DraraRia.ViewModel.Keyboard;
+using DraraRia.ViewModel.Map.Infrastructure;
+using System;
+
+namespace DraraRia.ViewModel.Map.Command
+{
+    public class ZoomInCommand :ZoomToScaleCommand, IZoomInCommand
+    {
+        public ZoomInCommand(IMapScaleProvider mapScaleProvider,
+            IShowOnScreenKeyboard showOnScreenKeyboard) : base(mapScaleProvider, showOnScreenKeyboard)
+        {
+        }
+
+        protected override void ExecuteInternal(double parameter)
+        {
+            // Halves the current scale, never going below 141: a current scale of 200 yields 141,
+            // not 100.
+            double zoomInFactor = Math.Max(141, MapScaleProvider.CurrentScale / 2.0);
+
+            base.ExecuteInternal(zoomInFactor);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Esri.ArcGISRuntime.Controls;
+
+namespace DraraRia.ViewModel.Map.Infrastructure
+{
+  public interface IArcGisMapCreator
+  {
+    /// <summary>
+    /// Builds a new ArcGIS map.
+    /// </summary>
+    Map CreateMap();
+  }
+}

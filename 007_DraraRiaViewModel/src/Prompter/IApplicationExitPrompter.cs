@@ -1,0 +1,10 @@
+namespace DraraRia.ViewModel.Prompter
+{
+    public interface IApplicationExitPrompter
+    {
+        /// <summary>
+        /// Returns true when the user confirms the application should close.
+        /// </summary>
+        bool PromptForExit();
+    }
+}
