@@ -5,6 +5,7 @@ namespace DraraRia.Model.Settings
     /// </summary>
     public class CommonSettings
     {
+        public string BingMapsApiKey { get; set; }
         public int BuildingScale { get; set; }
         public string ConfirmExitCaption { get; set; }
         public string ConfirmExitMessage { get; set; }
@@ -15,7 +16,9 @@ namespace DraraRia.Model.Settings
         public string GisDataConnectionStringKey { get; set; }
         public string InvalidLicenseCaption { get; set; }
         public string InvalidLicenseMessage { get; set; }
+        public string LayerOrderNumbering { get; set; }
         public string LayersToHideOnStartup { get; set; }
+        public string LayersToSetOpacity { get; set; }
         public int MaximumScale { get; set; }
         public int MinimumScale { get; set; }
         public int OverviewScale { get; set; }

@@ -240,8 +240,8 @@ namespace DraraRia.ViewModel.Application
 
     private IList<string> GetListOfExistingGisFiles()
     {
-      // Returns file names only, without directory, so they compare with the bare names held in
-      // the profile.
+      // Returns file names only, without directory, so they compare with the profile's file
+      // names.
       return Directory.GetFiles(runtimeSettings.GisDataFolder, searchPattern)
         .Select(Path.GetFileName)
         .ToList();
@@ -251,7 +251,7 @@ namespace DraraRia.ViewModel.Application
     {
       // Profiles are keyed as "AgencyId.ProfileId", for example agency 12 and profile 3 give
       // "12.3".
-      return localProfileRepository.GetProfile(runtimeSettings.AgencyId + "." + runtimeSettings.ProfileId).GisDataFiles.ToList();
+      return localProfileRepository.GetProfile(runtimeSettings.AgencyId + "." + runtimeSettings.ProfileId).GisDataFiles.Select(Path.GetFileName).ToList();
     }
 
 

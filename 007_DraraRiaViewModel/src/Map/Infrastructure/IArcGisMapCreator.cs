@@ -7,6 +7,6 @@ namespace DraraRia.ViewModel.Map.Infrastructure
     /// <summary>
     /// Builds a new ArcGIS map.
     /// </summary>
-    Map CreateMap();
+    Esri.ArcGISRuntime.Controls.Map CreateMap();
   }
 }

@@ -20,12 +20,12 @@ namespace DraraRia.ViewModel.Settings.General
         private readonly IRuntimeSettings runtimeSettings;
 
         public GeneralSettingsViewModel(
-            GeneralSettings generalSettings,
+            GeneralSettings settings,
             ILocalProfileRepository profileRepository,
             IJsonSettingsRepository jsonSettingsRepository,
             IRuntimeSettings runtimeSettings,
             IPath path)
-            : base("GeneralSettings.json", generalSettings, jsonSettingsRepository, runtimeSettings, path)
+            : base("GeneralSettings.json", settings, jsonSettingsRepository, runtimeSettings, path)
         {
             this.profileRepository = profileRepository;
             this.runtimeSettings = runtimeSettings;
@@ -34,7 +34,7 @@ namespace DraraRia.ViewModel.Settings.General
             // Profiles must be loaded before a selection is made, because the lookup searches
             // AvailableProfiles.
             LoadAvailableProfiles();
-            SetSelectedProfile(generalSettings);
+            SetSelectedProfile(settings);
         }
 
         public ObservableCollection<ProfileListItemViewModel> AvailableProfiles { get; }

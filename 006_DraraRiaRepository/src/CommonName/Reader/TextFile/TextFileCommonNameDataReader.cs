@@ -9,8 +9,8 @@ using DraraRia.Model.Settings;
 namespace DraraRia.Repository.CommonName.Reader.TextFile
 {
     /// <summary>
-    /// LoadCommonNamesInternal only returns the cleared list and CreateAndAddCommonName does
-    /// nothing, so this reader always yields an empty list.
+    /// Reads the file named by the CommonNameDataFile app setting, a relative name beside the
+    /// program; with no such setting or file the list stays empty.
     /// </summary>
     public class TextFileCommonNameDataReader : CommonNameDataReader, ITextFileCommonNameDataReader
     {
@@ -85,11 +85,17 @@ namespace DraraRia.Repository.CommonName.Reader.TextFile
 
         protected override void CreateAndAddCommonName(string line)
         {
-            // no-op
+            foreach (var commonName in CreateCommonName(line)) CommonNames.Add(commonName);
         }
 
         protected override IList<Model.CommonName> LoadCommonNamesInternal()
         {
+            var fileName = appConfigRepository.GetValue(Constants.AppConfigKeys.CommonNameDataFileKey);
+            if (string.IsNullOrEmpty(fileName)) return CommonNames;
+            if (!path.IsPathRooted(fileName))
+                fileName = path.Combine(path.GetDirectoryName(assembly.GetEntryAssemblyLocation()), fileName);
+            if (file.Exists(fileName))
+                foreach (var line in file.ReadAllLines(fileName)) CreateAndAddCommonName(line);
             return CommonNames;
         }
     }

@@ -1,0 +1,9 @@
+namespace DraraRia.ViewModel.Settings.GisData
+{
+    /// <summary>
+    /// Removes the selected GIS data path.
+    /// </summary>
+    public interface IDeleteGisDataPathCommand : IGisDataPathCommandBase
+    {
+    }
+}
