@@ -7,6 +7,7 @@ using DraraRia.ViewModel;
 using DraraRia.ViewModel.Prompter;
 using System.Windows.Controls;
 using Esri.ArcGISRuntime.Controls;
+using ViewBase = GarteNor.Views.ViewBase;
 
 namespace GarteNor
 {
@@ -18,6 +19,19 @@ namespace GarteNor
         public MainView()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Restores a minimized window and activates it, so live CAD searches show in front.
+        /// </summary>
+        public void BringToFront()
+        {
+            if (WindowState == WindowState.Minimized)
+            {
+                WindowState = WindowState.Normal;
+            }
+
+            Activate();
         }
 
         /// <summary>

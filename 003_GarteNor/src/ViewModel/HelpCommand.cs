@@ -8,22 +8,22 @@ namespace GarteNor.ViewModel
 {
     public class HelpCommand : CommandBase, IHelpCommand
     {
-        private readonly IHelpViewModel helpViewModel;
+        private readonly IHelpViewModelFactory helpViewModelFactory;
         private readonly IMainView mainView;
         private readonly IViewFactory viewFactory;
 
         public HelpCommand(
             IMainView mainView,
             IViewFactory viewFactory,
-            IHelpViewModel helpViewModel)
+            IHelpViewModelFactory helpViewModelFactory)
         {
             this.mainView = mainView;
             this.viewFactory = viewFactory;
-            this.helpViewModel = helpViewModel;
+            this.helpViewModelFactory = helpViewModelFactory;
         }
 
         /// <summary>
-        /// Each run creates a new dialog with the shared help view model. Owner ties it to the main
+        /// Each run creates a new dialog with its own help view model. Owner ties it to the main
         /// window, and ShowDialog blocks until it closes. Both casts throw unless the objects are
         /// Windows.
         /// </summary>
@@ -32,7 +32,7 @@ namespace GarteNor.ViewModel
             var helpDialog = (IView) viewFactory.Create<IHelpDialog>();
 
             ((Window) helpDialog).Owner = (Window) mainView;
-            helpDialog.DataContext = helpViewModel;
+            helpDialog.DataContext = helpViewModelFactory.Create(helpDialog);
             helpDialog.ShowDialog();
         }
     }

@@ -10,6 +10,6 @@ namespace GarteNor.ViewModel
     [IocFactory]
     public interface IShowHideLayersCommandFactory
     {
-        IShowHideLayersCommand Create(IShowHideLayersViewModel showHideLayersViewModel, Map map);
+        IShowHideLayersCommand Create(IShowHideLayersViewModel showHideLayersViewModel, Esri.ArcGISRuntime.Controls.Map map);
     }
 }

@@ -11,6 +11,6 @@ namespace GarteNor.ViewModel
     [IocFactory]
     public interface IToggleAerialsCommandFactory
     {
-        IToggleAerialsCommand Create(IMainView mainView, ISearchViewModel searchViewModel, Map map);
+        IToggleAerialsCommand Create(IMainView mainView, ISearchViewModel searchViewModel, Esri.ArcGISRuntime.Controls.Map map);
     }
 }

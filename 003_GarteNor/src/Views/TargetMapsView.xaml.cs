@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using DraraRia.Model.Maps.Target;
+using DraraRia.Model;
 using DraraRia.ViewModel.View;
 
 namespace GarteNor.Views

@@ -218,10 +218,9 @@ namespace DraraRia.Repository.TargetMaps
 
             //  We are not at the target map directory - Add files to target maps and drill into directories to find target maps directory.
             targetMapHelper.LoadExclusionsForFolder(folderFullPath);
-            // This scans the whole subtree and the loop below recurses into each subdirectory
-            // again, so deep files are checked more than once; TargetMapIsUnique keeps the list
-            // free of duplicates.
-            foreach (var file in GetFiles(folderFullPath, SearchOption.AllDirectories))
+            // Only this folder's files, under this folder's exclusions; the loop below recurses
+            // into each subdirectory.
+            foreach (var file in GetFiles(folderFullPath))
             {
                 AddTargetMapFromFile(file, formattedAddress, formattedCity, targetMaps);
             }

@@ -74,14 +74,16 @@ namespace DraraRia.ViewModel.LiveCad
                 using (var client = tcpListener.AcceptTcpClient())
                 using (var stream = client.GetStream())
                 {
-                    var searchedQuery = TrySearch(ReadMessage(stream));
-                    if (searchedQuery == null)
+                    try
                     {
-                        continue;
+                        var reply = Encoding.Unicode.GetBytes(TrySearch(ReadMessage(stream)) ?? string.Empty);
+                        stream.Write(reply, 0, reply.Length);
                     }
-
-                    var reply = Encoding.Unicode.GetBytes(searchedQuery);
-                    stream.Write(reply, 0, reply.Length);
+                    catch (IOException e)
+                    {
+                        // A sender that went away loses its reply; the listener carries on.
+                        Console.WriteLine(e);
+                    }
                 }
             }
         }

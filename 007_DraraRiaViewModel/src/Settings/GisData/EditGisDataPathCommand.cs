@@ -17,7 +17,7 @@ namespace DraraRia.ViewModel.Settings.GisData
         }
         
         /// <summary>
-        /// Starts the browser at the selected path; on confirmation only SelectedPath is replaced.
+        /// Starts the browser at the selected path; on confirmation the selected path is replaced.
         /// </summary>
         public override void Execute(object parameter)
         {
@@ -27,6 +27,8 @@ namespace DraraRia.ViewModel.Settings.GisData
             // A cancelled or null result keeps the current selection.
             if (result != null && result.Value)
             {
+                var paths = GisDataSettingsViewModel.AvailableGisDataPaths;
+                paths[paths.IndexOf(GisDataSettingsViewModel.SelectedPath)] = folderBrowserDialog.FileName;
                 GisDataSettingsViewModel.SelectedPath = folderBrowserDialog.FileName;
             }
         }

@@ -38,8 +38,9 @@ namespace DraraRia.ViewModel.Settings.TargetMaps
             // Cancel or a null result leaves the selection unchanged.
             if (result != null && result.Value)
             {
-                // Only SelectedPath is assigned here; this code does not itself change the entry
-                // in TargetMapPaths, and it does no duplicate check as adding does.
+                // The selected entry is replaced; there is no duplicate check as adding does.
+                var paths = targetMapSettingsViewModel.TargetMapPaths;
+                paths[paths.IndexOf(targetMapSettingsViewModel.SelectedPath)] = folderBrowserDialog.FileName;
                 targetMapSettingsViewModel.SelectedPath = folderBrowserDialog.FileName;
             }
         }
