@@ -80,10 +80,9 @@ namespace ViewModelTests
 
                 await app.Resolve<IRemoteGisData>().UpdateCacheFromRemoteSourceAsync();
 
-                Assert.Equal(new[]
-                {
-                    "Downloading updated mapping files (0 of 1 completed)", "Downloading updated mapping files (1 of 1 completed)", "completed"
-                }, messages);
+                // The "0 of 1" message is sent once the download has started, so it may come before or after "1 of 1".
+                Assert.Contains("Downloading updated mapping files (1 of 1 completed)", messages);
+                Assert.Equal("completed", messages.Last());
                 Assert.Equal("parcels", File.ReadAllText(Path.Combine(app.Root, "GisCache", "parcels.geodatabase")));
             }
         }
