@@ -25,7 +25,7 @@ namespace ConsoleTests
         public string Folder { get; }
 
         /// <summary>
-        /// Runs the program with MONO_IOMAP=all, feeds it a line on standard input and returns what it printed.
+        /// Runs the program with MONO_IOMAP=all, feeds it a line on standard input (if it still reads it) and returns what it printed.
         /// </summary>
         public string Run(string exe, string arguments, string environmentName = null, string environmentValue = null)
         {
@@ -45,8 +45,16 @@ namespace ConsoleTests
             using (var process = Process.Start(startInfo))
             {
                 var output = process.StandardOutput.ReadToEndAsync();
-                process.StandardInput.WriteLine();
-                process.StandardInput.Close();
+                try
+                {
+                    process.StandardInput.WriteLine();
+                    process.StandardInput.Close();
+                }
+                catch (IOException)
+                {
+                    // The program exited without reading its input.
+                }
+
                 if (!process.WaitForExit(30000))
                 {
                     process.Kill();

@@ -1,5 +1,4 @@
 using System.Linq;
-using DraraRia.ViewModel;
 using DraraRia.ViewModel.Command.Core;
 
 namespace GarteNor.ViewModel
@@ -10,11 +9,9 @@ namespace GarteNor.ViewModel
     public class ShowHideLayersCommand : GenericCommandBase<string>, IShowHideLayersCommand
     {
         private readonly Esri.ArcGISRuntime.Controls.Map map;
-        private readonly IShowHideLayersViewModel showHideLayersViewModel;
 
-        public ShowHideLayersCommand(IShowHideLayersViewModel showHideLayersViewModel, Esri.ArcGISRuntime.Controls.Map map)
+        public ShowHideLayersCommand(Esri.ArcGISRuntime.Controls.Map map)
         {
-            this.showHideLayersViewModel = showHideLayersViewModel;
             this.map = map;
         }
 

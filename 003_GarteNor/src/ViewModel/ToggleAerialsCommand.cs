@@ -1,7 +1,6 @@
 using System.Linq;
 using DraraRia.ViewModel.Command.Core;
 using DraraRia.ViewModel.Search;
-using DraraRia.ViewModel.View;
 
 namespace GarteNor.ViewModel
 {
@@ -13,13 +12,11 @@ namespace GarteNor.ViewModel
     {
         private const string AerialSuffix = "Aerial";
         private const string NoAerialLayerName = "NONE";
-        private readonly IMainView mainView;
         private readonly Esri.ArcGISRuntime.Controls.Map map;
         private readonly ISearchViewModel searchViewModel;
 
-        public ToggleAerialsCommand(IMainView mainView, ISearchViewModel searchViewModel, Esri.ArcGISRuntime.Controls.Map map)
+        public ToggleAerialsCommand(ISearchViewModel searchViewModel, Esri.ArcGISRuntime.Controls.Map map)
         {
-            this.mainView = mainView;
             this.searchViewModel = searchViewModel;
             this.map = map;
         }

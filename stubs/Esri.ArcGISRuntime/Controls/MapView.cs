@@ -8,8 +8,8 @@ using Esri.ArcGISRuntime.Geometry;
 namespace Esri.ArcGISRuntime.Controls
 {
     /// <summary>
-    /// The control that shows a Map. The stand-in renders nothing: it keeps the view's center and scale,
-    /// moves them as asked and raises NavigationCompleted after each move. The duration is not animated.
+    /// The control that shows a Map. The stand-in renders nothing: it keeps the view's scale, changes it
+    /// as asked and raises NavigationCompleted after each move. The duration is not animated.
     /// </summary>
     public class MapView : Control
     {
@@ -24,8 +24,6 @@ namespace Esri.ArcGISRuntime.Controls
             set { SetValue(MapProperty, value); }
         }
 
-        public MapPoint Center { get; private set; }
-
         /// <summary>
         /// The map scale denominator: 36112 means 1:36112. Larger is zoomed further out.
         /// </summary>
@@ -36,7 +34,6 @@ namespace Esri.ArcGISRuntime.Controls
         /// </summary>
         public Task SetViewAsync(MapPoint center, TimeSpan duration)
         {
-            Center = center;
             return CompleteNavigation();
         }
 
@@ -55,7 +52,6 @@ namespace Esri.ArcGISRuntime.Controls
             var viewpoint = ((Map)e.NewValue)?.InitialViewpoint;
             if (viewpoint == null) return;
 
-            mapView.Center = viewpoint.Center;
             mapView.Scale = viewpoint.Scale;
             mapView.CompleteNavigation();
         }

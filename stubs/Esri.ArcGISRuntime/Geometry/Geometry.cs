@@ -2,17 +2,14 @@
 namespace Esri.ArcGISRuntime.Geometry
 {
     /// <summary>
-    /// Base of every shape: its kind and the spatial reference its coordinates are in.
+    /// Base of every shape: its kind.
     /// </summary>
     public abstract class Geometry
     {
         protected Geometry(SpatialReference spatialReference)
         {
-            SpatialReference = spatialReference;
         }
 
         public abstract GeometryType GeometryType { get; }
-
-        public SpatialReference SpatialReference { get; }
     }
 }

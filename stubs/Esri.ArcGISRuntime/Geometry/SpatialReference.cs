@@ -8,9 +8,6 @@ namespace Esri.ArcGISRuntime.Geometry
     {
         public SpatialReference(int wkid)
         {
-            Wkid = wkid;
         }
-
-        public int Wkid { get; }
     }
 }

@@ -4,15 +4,12 @@ using System;
 namespace Esri.ArcGISRuntime.Layers
 {
     /// <summary>
-    /// A dynamic map service layer at a web address. The stand-in only holds the address; it calls no server.
+    /// A dynamic map service layer at a web address. The stand-in calls no server.
     /// </summary>
     public class ArcGISDynamicMapServiceLayer : Layer
     {
         public ArcGISDynamicMapServiceLayer(Uri serviceUri)
         {
-            ServiceUri = serviceUri;
         }
-
-        public Uri ServiceUri { get; }
     }
 }

@@ -4,15 +4,12 @@ using System;
 namespace Esri.ArcGISRuntime.Layers
 {
     /// <summary>
-    /// An image service layer at a web address. The stand-in only holds the address; it calls no server.
+    /// An image service layer at a web address. The stand-in calls no server.
     /// </summary>
     public class ArcGISImageServiceLayer : Layer
     {
         public ArcGISImageServiceLayer(Uri serviceUri)
         {
-            ServiceUri = serviceUri;
         }
-
-        public Uri ServiceUri { get; }
     }
 }

@@ -4,15 +4,12 @@ using System;
 namespace Esri.ArcGISRuntime.Layers
 {
     /// <summary>
-    /// A tiled map service layer at a web address. The stand-in only holds the address; it calls no server.
+    /// A tiled map service layer at a web address. The stand-in calls no server.
     /// </summary>
     public class ArcGISTiledMapServiceLayer : Layer
     {
         public ArcGISTiledMapServiceLayer(Uri serviceUri)
         {
-            ServiceUri = serviceUri;
         }
-
-        public Uri ServiceUri { get; }
     }
 }
