@@ -113,8 +113,8 @@ namespace LiveCadRelay
 
                     // Prepare a buffer for the response
                     Console.WriteLine("Clearing Message");
-                    // This buffer replaces the outgoing bytes, and cleanMessage decodes it after
-                    // the loop.
+                    // Each read lands in this buffer; what the loop gathers then replaces the
+                    // outgoing bytes, and cleanMessage decodes it.
                     data = new Byte[1048576];
                     Console.WriteLine("Message Cleared");
 
@@ -135,6 +135,7 @@ namespace LiveCadRelay
                                 System.Threading.Thread.Sleep(1);
                             }
                         } while (stream.DataAvailable);
+                        data = m.ToArray();
                     }
                     Console.WriteLine("Received Message");
 
@@ -149,9 +150,9 @@ namespace LiveCadRelay
                 logger.Error(e, e.Message);
                 Console.WriteLine(e);
                 Console.Read();
+                // No reply came, so the outgoing message is not handed back as one.
+                data = new Byte[0];
             }
-            // If an error happens before the buffer is replaced, data still holds the encoded
-            // outgoing message.
             return cleanMessage(data);
         }
     }

@@ -63,10 +63,10 @@ namespace GarteNor
         }
 
         /// <summary>
-        /// A blank or whitespace AgencyId shows a notice, starts the settings picker and requests
-        /// shutdown. Only an exact, case-sensitive "DEMO" shows the demo notice.
+        /// A blank or whitespace AgencyId shows a notice, starts the settings picker, requests
+        /// shutdown and returns false. Only an exact, case-sensitive "DEMO" shows the demo notice.
         /// </summary>
-        private void CreateAgencyIdSettingIfMissing()
+        private bool CreateAgencyIdSettingIfMissing()
         {
             var localProfileRepository = container.Resolve<IAppConfigRepository>();
             var agencySetting = localProfileRepository.GetValue("AgencyId");
@@ -79,12 +79,14 @@ namespace GarteNor
                 // launch form
                 Process.Start("SettingsPickerForm.exe");
                 Shutdown();
+                return false;
             }
 
             if(agencySetting == "DEMO")
             {
                 container.Resolve<IMessageBox>().Show("GarteNor is currently set to run in DEMO mode.\n\nTo exit DEMO mode, run the SettingsPickerForm.exe file in the GarteNor directory (usually C:\\GarteNor\\).", "DEMO Mode");
             }
+            return true;
         }
 
         /// <summary>
@@ -128,7 +130,7 @@ namespace GarteNor
         /// </summary>
         private async Task LaunchApplicationAsync(string[] args)
         {
-            CreateAgencyIdSettingIfMissing();
+            if (!CreateAgencyIdSettingIfMissing()) return;
             CreateProfileIdSettingIfMissing();
 
             IRemoteAgencySettingsRepository remoteAgencySettingsRepository = container.Resolve<IRemoteAgencySettingsRepository>();

@@ -40,6 +40,8 @@ namespace RegisterLiveCadHandler
             {
                 ConfigureProtocolHandler(subKey);
             }
+
+            classes?.Close();
         }
 
         private static void ConfigureCommand(RegistryKey open, string commandPath)
@@ -59,13 +61,12 @@ namespace RegisterLiveCadHandler
         private static void ConfigureDefaultIcon(RegistryKey rootKey, string commandPath)
         {
             var defaultIconKey = rootKey.CreateSubKey("DefaultIcon");
-            var exeFileName = Path.GetFileName(commandPath);
 
             if (defaultIconKey != null)
             {
-                // Only the file name is stored, not the full path; ",1" selects an icon index
-                // within that file.
-                defaultIconKey.SetValue(string.Empty, exeFileName + ",1");
+                // The full path lets the shell find the file wherever it lies; ",1" selects an
+                // icon index within that file.
+                defaultIconKey.SetValue(string.Empty, commandPath + ",1");
                 defaultIconKey.Close();
             }
         }
@@ -76,7 +77,10 @@ namespace RegisterLiveCadHandler
 
             if (shellKey != null)
             {
-                ConfigureCommand(shellKey.CreateSubKey("open"), commandPath);
+                var openKey = shellKey.CreateSubKey("open");
+                ConfigureCommand(openKey, commandPath);
+                openKey.Close();
+                shellKey.Close();
             }
         }
 
@@ -105,6 +109,8 @@ namespace RegisterLiveCadHandler
                 // Removes the whole tree, including shell\open\command and DefaultIcon.
                 classesKey.DeleteSubKeyTree(GetHandlerName());
             }
+
+            classesKey?.Close();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace SettingsPickerForm
         /// Compared against the upper-cased config value, so "yes" and "Yes" both match.
         /// </summary>
         private string[] arrayOfTrueValues = new string[] { "TRUE", "T", "YES", "Y", "1" };
-        private string exeConfigFileName = "GarteNor.exe.config";
+        private string exeConfigFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GarteNor.exe.config");
         private readonly string AgencyId_Key = "AgencyId";
         private readonly string ProfileId_Key = "ProfileId";
         private readonly string DisableAutomaticGISUpdates_Key = "DisableAutomaticGISUpdates";
@@ -46,15 +46,14 @@ namespace SettingsPickerForm
 
                     if (e.Args.Length > 2)
                     {
-                        // Convert.ToBoolean accepts only "True" or "False" in any case, unlike the
-                        // load path; "1" or "Y" throws here, and the catch skips the
-                        // SuppressSaveMessage assignment, so the save message still shows.
-                        settings.DisableAutomaticGISUpdates = Convert.ToBoolean(e.Args[2].ToString());
+                        // Read as the load path reads the stored value: "True", "1", "Y" and the like
+                        // mean true, anything else false.
+                        settings.DisableAutomaticGISUpdates = arrayOfTrueValues.Contains(e.Args[2].ToUpper());
                     }
 
                     if (e.Args.Length > 3)
                     {
-                        settings.DisableAutomaticProgramUpdates = Convert.ToBoolean(e.Args[3].ToString());
+                        settings.DisableAutomaticProgramUpdates = arrayOfTrueValues.Contains(e.Args[3].ToUpper());
                     }
 
                     // Reached only if every argument parsed; any exception above leaves the save
@@ -86,8 +85,7 @@ namespace SettingsPickerForm
             try
             {
                 ExeConfigurationFileMap fileMap = new ExeConfigurationFileMap();
-                // A relative file name, so it resolves against the current working directory, not
-                // necessarily this executable's folder.
+                // The file beside this executable, whatever the working directory.
                 fileMap.ExeConfigFilename = exeConfigFileName;
                 Configuration config = ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
 
@@ -168,8 +166,8 @@ namespace SettingsPickerForm
         private void SaveSettings()
         {
             // An empty Agency ID blocks the write entirely; with arguments, an empty first
-            // argument produces the prompt and no exit, leaving the app open with an unpopulated
-            // form.
+            // argument produces the prompt and no exit, leaving the app open with the form
+            // filled from the stored and given settings.
             if (settings.AgencyId != "")
             {
                 try
@@ -226,6 +224,7 @@ namespace SettingsPickerForm
             else
             {
                 MessageBox.Show("Please specify a value for the Agency ID...For a demo, use the word:  DEMO", "Value Cannot Be Blank", MessageBoxButton.OK);
+                PopulateForm();
                 txtAgencyId.Focus();
             }
         }

@@ -1,7 +1,9 @@
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -29,6 +31,7 @@ namespace ConsoleTests
                 using (var client = listener.AcceptTcpClient())
                 using (var stream = client.GetStream())
                 {
+                    client.NoDelay = true;
                     var buffer = new byte[expected.Length * 2];
                     for (var read = 0; read < buffer.Length;)
                     {
@@ -38,7 +41,12 @@ namespace ConsoleTests
                     }
 
                     var reply = Encoding.Unicode.GetBytes("SEARCHED " + Encoding.Unicode.GetString(buffer));
-                    stream.Write(reply, 0, reply.Length);
+                    // The reply goes out in two writes a moment apart, once the relay waits for it, so it
+                    // arrives in two reads.
+                    Thread.Sleep(200);
+                    stream.Write(reply, 0, 18);
+                    for (var pause = Stopwatch.StartNew(); pause.Elapsed.TotalMilliseconds < 0.3;) { }
+                    stream.Write(reply, 18, reply.Length - 18);
                 }
             });
 

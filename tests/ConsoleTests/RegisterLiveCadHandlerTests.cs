@@ -28,7 +28,7 @@ namespace ConsoleTests
                 Assert.Equal("", Value(key, "URL Protocol"));
                 Assert.Equal("\"" + Path.Combine(folder.Folder, "LiveCadRelay.exe") + "\" \"%1\"",
                     Value(Path.Combine(key, "shell", "open", "command"), ""));
-                Assert.Equal("LiveCadRelay.exe,1", Value(Path.Combine(key, "defaulticon"), ""));
+                Assert.Equal(Path.Combine(folder.Folder, "LiveCadRelay.exe") + ",1", Value(Path.Combine(key, "defaulticon"), ""));
             }
         }
 

@@ -37,6 +37,7 @@ public class MapSearcherTests : IDisposable
         Assert.Equal("12 N MAIN ST ~ TOWN ~ 12345 ~ COOK", result.ToString());
         Assert.Equal(new[] { "MAIN", "ST", "N", "        12" }, new[] { result.SortField1, result.SortField2, result.SortField3, result.SortField4 });
         Assert.Equal(1.5, ((MapPoint)result.Geometry).X);
+        Assert.Equal("", result.Hyperlink);
         Assert.Equal(1, results.TotalSearchResultsCount);
     }
 
@@ -90,7 +91,8 @@ public class MapSearcherTests : IDisposable
                 {
                     HouseNumberFieldName = "ADDNUM", StreetPreDirFieldName = "PREDIR", StreetNameFieldName = "STNAME",
                     StreetTypeFieldName = "STTYPE", UnitNumberFieldName = "NONE", LSNFieldName = "FULLADDR",
-                    MunicipalityFieldName = "CITY", ZipCodeFieldName = "ZIP", CountyFieldName = "COUNTY", StreetNameWildcard = "%"
+                    MunicipalityFieldName = "CITY", ZipCodeFieldName = "ZIP", CountyFieldName = "COUNTY", StreetNameWildcard = "%",
+                    HyperlinkFieldName = "LINK"
                 }) { Name = table.Name, LayerName = table.Name, FeatureLayer = featureLayer, IsValid = true });
             else
                 layers.IntersectionSearchLayers.Add(new IntersectionSearchLayer(new IntersectionSearchLayerSettings
@@ -121,6 +123,7 @@ public class MapSearcherTests : IDisposable
         foreach (var name in new[] { "PREDIR", "STNAME", "STTYPE", "FULLADDR", "CITY", "ZIP", "COUNTY" }) addresses.Columns.Add(name);
         addresses.Columns.Add("X", typeof(double));
         addresses.Columns.Add("Y", typeof(double));
+        addresses.Columns.Add("LINK");
         addresses.Rows.Add(12, "N", "MAIN", "ST", "12 N MAIN ST", "TOWN", "12345", "COOK", 1.5, 2.5);
         addresses.Rows.Add(12, "S", "MAIN", "ST", "12 S MAIN ST", "TOWN", "12345", "COOK", 1.5, 1.5);
         addresses.Rows.Add(14, "N", "MAIN", "ST", "14 N MAIN ST", "TOWN", "12345", "COOK", 1.6, 2.5);

@@ -44,6 +44,10 @@ namespace RepositoryTests
                 Assert.Equal("Default", profile.Name);
                 Assert.Equal(new[] {"TargetMaps"}, profile.TargetMapPaths);
                 Assert.Equal(new[] {gisFile}, profile.GisDataFiles);
+                env.Defaults.Json.Clear();
+                var bare = env.Profiles.GetProfile("A1.P9");
+                Assert.Empty(bare.GisDataFiles);
+                Assert.Empty(bare.TargetMapPaths);
                 env.Json.Save(new TargetMapSettings {TargetMapPaths = new[] {"Maps"}}, "TargetMapPaths.json");
                 Assert.Equal(new[] {"Maps"}, env.Json.Load<TargetMapSettings>("TargetMapPaths.json").TargetMapPaths);
             }

@@ -15,6 +15,7 @@ using DraraRia.ViewModel.RemoteData;
 using DraraRia.ViewModel.Shell;
 using DraraRia.ViewModel.SplashScreen;
 using DraraRia.ViewModel.View;
+using RepositoryTests;
 using ViewModelTests.Helpers;
 using Xunit;
 
@@ -31,14 +32,8 @@ namespace ViewModelTests
                 var application = new Application();
                 var mainViewModels = new MainViewModels();
                 var splash = (TestView)app.Resolve<IViewFactory>().Create<ISplashScreen>();
-                // Built by hand: the program's IMessageBox (WPF) cannot load here, and this path shows none.
-                var launcher = new ApplicationLauncher(app.Resolve<IGisDataCache>(), app.Resolve<IRemoteGisData>(),
-                    app.Resolve<ILicenseManager>(), mainViewModels, app.Resolve<IViewFactory>(), application, new string[0],
-                    app.Resolve<ILiveCadListenerChecker>(), app.Resolve<ILiveCadDataSender>(), splash, app.Resolve<IGisDataChecker>(),
-                    app.Resolve<IDownloadProgressViewModelFactory>(), app.Resolve<IRemoteGisRepository>(),
-                    app.Resolve<IRuntimeSettings>(), null, app.Resolve<ILocalProfileRepository>());
 
-                launcher.LaunchApplicationAsync();
+                CreateLauncher(app, application, mainViewModels, splash).LaunchApplicationAsync();
 
                 Assert.True(((TestView)mainViewModels.MainView).IsVisible);
                 Assert.True(splash.IsClosed);
@@ -46,6 +41,41 @@ namespace ViewModelTests
                 Assert.Equal(new[] { splash, mainViewModels.MainView }, app.Views.Cast<IView>());
             }
         }
+
+        [Fact]
+        public void MissingFileIsDownloadedThoughItsDialogClosesEarlyThenTheProgramEnds()
+        {
+            using (var env = new TestEnvironment())
+            using (var app = new TestApp())
+            {
+                UpdateAndDownloadTests.UseServers(app, env);
+                var parcels = env.Write("ServerData/GisData/parcels.geodatabase", new string('p', 600000));
+                File.WriteAllText(Path.Combine(app.Root, "Profiles", "A1.P1.json"), "{\"Name\":\"P1\",\"GisDataFiles\":[\"parcels.geodatabase\"]}");
+                env.StartServer();
+                env.StartAzurite("parcels.geodatabase");
+                var application = new Application();
+                var mainViewModels = new MainViewModels();
+                var splash = (TestView)app.Resolve<IViewFactory>().Create<ISplashScreen>();
+
+                CreateLauncher(app, application, mainViewModels, splash).LaunchApplicationAsync();
+
+                Assert.Equal(File.ReadAllText(parcels), File.ReadAllText(Path.Combine(app.Root, "GisCache", "parcels.geodatabase")));
+                Assert.True(application.ShutDown);
+                Assert.Null(mainViewModels.MainView);
+                Assert.True(splash.IsClosed);
+            }
+        }
+
+        /// <summary>
+        /// Built by hand: the program's IMessageBox (WPF) cannot load here, and these paths show none.
+        /// </summary>
+        private static ApplicationLauncher CreateLauncher(TestApp app, IApplication application, IMainViewModelFactory mainViewModels,
+            ISplashScreen splash) =>
+            new ApplicationLauncher(app.Resolve<IGisDataCache>(), app.Resolve<IRemoteGisData>(),
+                app.Resolve<ILicenseManager>(), mainViewModels, app.Resolve<IViewFactory>(), application, new string[0],
+                app.Resolve<ILiveCadListenerChecker>(), app.Resolve<ILiveCadDataSender>(), splash, app.Resolve<IGisDataChecker>(),
+                app.Resolve<IDownloadProgressViewModelFactory>(), app.Resolve<IRemoteGisRepository>(),
+                app.Resolve<IRuntimeSettings>(), null, app.Resolve<ILocalProfileRepository>());
 
         private sealed class Application : IApplication
         {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using DraraRia.ViewModel.Factory;
@@ -37,10 +38,15 @@ namespace ViewModelTests
                 search.NextResultCommand.Execute(null);
                 search.PreviousResultCommand.Execute(null);
                 Assert.Equal(1, search.SelectedIndex);
+                search.SelectedIndex = 9;
+                Assert.False(search.NextResultCommand.CanExecute(null));
                 search.NextPageCommand.Execute(null);
                 Assert.Equal("Page 2 of 2", search.PageNumberText);
                 Assert.Equal(new[] { "11 N MAIN ST", "12 N MAIN ST" }, search.SearchResults.Select(r => r.DisplayField1));
                 Assert.False(search.NextPageCommand.CanExecute(null));
+                Assert.True(search.NextResultCommand.CanExecute(null));
+                search.NextResultCommand.Execute(null);
+                Assert.False(search.NextResultCommand.CanExecute(null));
                 search.PreviousPageCommand.Execute(null);
                 Assert.Equal(10, search.SearchResults.Count);
 
@@ -65,6 +71,12 @@ namespace ViewModelTests
                 Assert.Equal("3 N MAIN ST ~ TOWN ~  ~ ", search.SelectedAddress);
                 Assert.Equal(string.Empty, search.SearchQueryString);
                 Assert.DoesNotContain(app.Views, v => v.DataContext == search);
+
+                var changed = new List<string>();
+                search.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+                search.SearchQueryString = "9 N MAIN ST";
+                search.InitiateSearchCommand.Execute(null);
+                Assert.Contains("ShowNoResults", changed);
             }
         }
 

@@ -17,7 +17,7 @@ namespace ViewModelTests
 {
     public class UpdateAndDownloadTests
     {
-        private static void UseServers(TestApp app, TestEnvironment env)
+        internal static void UseServers(TestApp app, TestEnvironment env)
         {
             app.AppSettings["AgencySettingsEndpoint"] = env.Settings.AgencySettingsEndpoint;
             app.AppSettings["GisDataEndpoint"] = env.Settings.GisDataEndpoint;

@@ -27,24 +27,26 @@ namespace GarteNor.Behaviors
         }
 
         /// <summary>
-        /// Must be attached to a TextBox. Null is ignored. Each non-null value adds its own
-        /// handler, which captures that value.
+        /// Must be attached to a TextBox. Null is ignored. The first non-null value adds the
+        /// handler, which reads the current value at each click.
         /// </summary>
         private static void OnShowOnScreenKeyboardChanged(DependencyObject d,
             DependencyPropertyChangedEventArgs e)
         {
-            if (e.NewValue == null)
+            if (e.NewValue == null || e.OldValue != null)
             {
                 return;
             }
 
             var textBox = (TextBox)d;
-            var showOnScreenKeyboard = (IShowOnScreenKeyboard)e.NewValue;
 
             // The tunnelling Preview event is raised before the TextBox's own handling of the
             // mouse release.
-            textBox.PreviewMouseLeftButtonUp +=
-                (s, args) => { ShowKeyboard(showOnScreenKeyboard); };
+            textBox.PreviewMouseLeftButtonUp += (s, args) =>
+            {
+                var showOnScreenKeyboard = GetShowOnScreenKeyboard(textBox);
+                if (showOnScreenKeyboard != null) ShowKeyboard(showOnScreenKeyboard);
+            };
         }
         private static void ShowKeyboard(IShowOnScreenKeyboard showOnScreenKeyboard)
         {

@@ -39,7 +39,6 @@ namespace GarteNor.ViewModel
 
         private bool ExitApplication(bool shouldPrompt)
         {
-            shouldPrompt = false;
             var shouldExit = true;
             if (shouldPrompt)
             {

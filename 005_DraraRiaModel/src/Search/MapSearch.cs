@@ -27,13 +27,13 @@ namespace DraraRia.Model.Search
         }
 
         /// <summary>
-        /// Returns the attribute as text, or empty when the feature has no such field. A field that
-        /// is present but holds null would throw on ToString.
+        /// Returns the attribute as text, or empty when the feature has no such field or the field
+        /// holds null.
         /// </summary>
         protected static string MapField(Feature feature, string fieldName)
         {
             object fieldValue;
-            if (((IDictionary<string, object>)feature.Attributes).TryGetValue(fieldName, out fieldValue)) return fieldValue.ToString();
+            if (((IDictionary<string, object>)feature.Attributes).TryGetValue(fieldName, out fieldValue)) return fieldValue?.ToString() ?? string.Empty;
             return string.Empty;
         }
 

@@ -61,23 +61,21 @@ namespace DraraRia.Repository.Local
 
         private void SetDefaultGisDataPaths(AgencySettings result)
         {
-            // Load returns default(T) when the file is missing, so gisSettings can be null here
-            // and the loop over GisDataPaths would then throw.
+            // Load returns default(T) when the file is missing; the profile then has no files.
             var gisSettings =
                 ((ILocalJsonRepository)settingsRepository).Load<GisDataSettings>(
                     "GisDataSettings.json");
-            var files = GetGisDataFiles(gisSettings);
+            var files = gisSettings == null ? new string[0] : GetGisDataFiles(gisSettings);
             result.GisDataFiles = files;
         }
 
         private void SetDefaultTargetMapPaths(AgencySettings result)
         {
-            // Same rule as the GIS settings: a missing TargetMapPaths.json yields null and the
-            // property read throws.
+            // Same rule as the GIS settings: a missing TargetMapPaths.json leaves no paths.
             var targetMapSettings =
                 ((ILocalJsonRepository)settingsRepository).Load<TargetMapSettings>(
                     "TargetMapPaths.json");
-            result.TargetMapPaths = targetMapSettings.TargetMapPaths;
+            result.TargetMapPaths = targetMapSettings?.TargetMapPaths ?? new string[0];
         }
 
         private readonly IDirectory directory;

@@ -106,7 +106,11 @@ namespace DraraRia.ViewModel.Application
       // Cached files are copied into place before the missing-file check, so files that are
       // already cached are not downloaded again.
       CopyCachedGisFiles();
-      DownloadAnyMissingFiles();
+      if (!DownloadAnyMissingFiles())
+      {
+        splashScreen.Close();
+        return;
+      }
 
       try
       {
@@ -125,12 +129,13 @@ namespace DraraRia.ViewModel.Application
 
     /// <summary>
     /// Only runs when the profile names a file that is not in the GIS data folder. It either warns
-    /// and continues, shuts down, or shows a download dialog and then shuts down.
+    /// and continues, shuts down, or shows a download dialog and then shuts down; it returns false
+    /// when it shut down.
     /// </summary>
-    private void DownloadAnyMissingFiles()
+    private bool DownloadAnyMissingFiles()
     {
       if (!AnyGisDataIsMssing())
-        return;
+        return true;
 
       var downloadDialog = viewFactory.Create<IDownloadProgressDialog>();
 
@@ -144,11 +149,11 @@ namespace DraraRia.ViewModel.Application
         if (SomeGisFilesAlreadyExist())
         {
           NotifyUserWhichFilesAreMissing();
-          return;
+          return true;
         }
         NotifyNoFilesToDownload();
         Shutdown();
-        return;
+        return false;
       }
 
       var viewModel = downloadProgressViewModelFactory.Create(fileList);
@@ -160,11 +165,17 @@ namespace DraraRia.ViewModel.Application
       // Show the dialog model...
       downloadDialog.ShowDialog();
 
-      // It is done downloading, so close everything...
+      // The dialog may be closed early, so the download is waited for before everything closes...
+      try
+      {
+        waitForIt.Wait();
+      }
+      catch (AggregateException e)
+      {
+        messageBox.Show(e.InnerException?.Message, "Download Failed");
+      }
       Shutdown();
-
-
-
+      return false;
     }
 
     /// <summary>

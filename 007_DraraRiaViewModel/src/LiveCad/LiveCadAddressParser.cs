@@ -30,7 +30,7 @@ namespace DraraRia.ViewModel.LiveCad
         /// </summary>
         protected override string ParseInternal(string rawData)
         {
-            var pieces = rawData.Split(' ');
+            var pieces = rawData.Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
             var newAddress = new List<string> { pieces[StreetNumberIndex] };
             if (directionals.Contains(pieces[DirectionalIndex]))
             {

@@ -17,11 +17,13 @@ namespace DraraRia.ViewModel.LiveCad
 
         public void SendData(string data)
         {
-            var client = new UdpClient();
-            client.Connect("localhost", liveCadSettings.ListenerPortNumber);
-            var packet = Encoding.ASCII.GetBytes(data);
-            // The byte count uses the string length, which equals the ASCII byte count.
-            client.Send(packet, data.Length);
+            using (var client = new UdpClient())
+            {
+                client.Connect("localhost", liveCadSettings.ListenerPortNumber);
+                var packet = Encoding.ASCII.GetBytes(data);
+                // The byte count uses the string length, which equals the ASCII byte count.
+                client.Send(packet, data.Length);
+            }
         }
     }
 }

@@ -56,9 +56,9 @@ namespace DraraRia.ViewModel.RemoteData
         {
             var updatedFiles = await this.repository.GetUpdatedFileListAsync();
 
-            // Total used in progress messages; completedCount is not reset here, so it keeps
-            // counting across runs.
+            // Total used in progress messages; each run counts its own completed files.
             this.updateCount = updatedFiles.Count;
+            this.completedCount = 0;
 
             List <Task> tasks = new List<Task>();
 

@@ -675,7 +675,7 @@ namespace DraraRia.ViewModel.Search
 
         private void SetShowNoResults()
         {
-            showNoResults = rawResults.Count == 0;
+            ShowNoResults = rawResults.Count == 0;
 
             // With no results, any carried common name is cleared so it cannot appear on a later
             // selection.

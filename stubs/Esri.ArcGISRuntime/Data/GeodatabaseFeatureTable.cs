@@ -9,7 +9,8 @@ using Esri.ArcGISRuntime.Geometry;
 namespace Esri.ArcGISRuntime.Data
 {
     /// <summary>
-    /// One table of a geodatabase file, held as a DataTable. Rows with X and Y columns carry a MapPoint.
+    /// One table of a geodatabase file, held as a DataTable. A feature holds every field, an empty one as null;
+    /// rows with X and Y columns carry a MapPoint.
     /// </summary>
     public class GeodatabaseFeatureTable : FeatureTable
     {
@@ -42,7 +43,7 @@ namespace Esri.ArcGISRuntime.Data
             var attributes = new Dictionary<string, object>();
             foreach (DataColumn column in table.Columns)
             {
-                if (row[column] != DBNull.Value) attributes.Add(column.ColumnName, row[column]);
+                attributes.Add(column.ColumnName, row[column] == DBNull.Value ? null : row[column]);
             }
 
             return new Feature(attributes, ToPoint(row));

@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using Castle.Core;
 using Castle.Facilities.TypedFactory;
+using Castle.MicroKernel;
+using Castle.MicroKernel.Context;
 using Castle.MicroKernel.ModelBuilder.Inspectors;
 using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.Resolvers.SpecializedResolvers;
@@ -130,6 +133,7 @@ namespace ViewModelTests.Helpers
             builder.RemoveContributor(builder.Contributors.OfType<PropertiesDependenciesModelInspector>().Single());
             container.AddFacility<TypedFactoryFacility>();
             container.Kernel.Resolver.AddSubResolver(new CollectionResolver(container.Kernel));
+            container.Kernel.Resolver.AddSubResolver(new NoMessageBox());
 
             container.Register(
                 Component.For<TestApp>().Instance(this),
@@ -221,6 +225,18 @@ namespace ViewModelTests.Helpers
             public string CurrentAdditionalInfoText { get; set; }
             public bool AdditionalInfoTextVisible { get; set; }
             public bool AdditionalInfoButtonVisible { get; set; }
+        }
+
+        /// <summary>
+        /// GarteNor's message box is WPF's, whose types cannot load here: a constructor that takes one gets null.
+        /// </summary>
+        internal sealed class NoMessageBox : ISubDependencyResolver
+        {
+            public bool CanResolve(CreationContext context, ISubDependencyResolver contextHandlerResolver, ComponentModel model,
+                DependencyModel dependency) => dependency.TargetType == typeof(IMessageBox);
+
+            public object Resolve(CreationContext context, ISubDependencyResolver contextHandlerResolver, ComponentModel model,
+                DependencyModel dependency) => null;
         }
 
         internal sealed class FolderBrowser : IWpfFolderBrowserDialog

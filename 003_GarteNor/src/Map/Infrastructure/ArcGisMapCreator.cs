@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -64,6 +65,10 @@ namespace GarteNor.Map.Infrastructure
 
         public Esri.ArcGISRuntime.Controls.Map CreateMap() {
             var map = new Esri.ArcGISRuntime.Controls.Map();
+            // The lists are static, so they are emptied of an earlier map's layers and order
+            // entries first.
+            MapLayers.Clear();
+            LayerOrderNumbering.Clear();
 
             SetInitialViewpoint(map);
 
@@ -71,7 +76,11 @@ namespace GarteNor.Map.Infrastructure
             // GetLayerDisplayName reads it to name every feature layer.
             SetLayerOrderNumbering();
 
-            Dispatcher.CurrentDispatcher.InvokeAsync(async () => await LoadAllGeodatabasesAsync()).Wait();
+            // The dispatcher keeps running while the geodatabases load, and the layers are added
+            // only once every file has finished.
+            var loadingFrame = new DispatcherFrame();
+            LoadAllGeodatabasesAsync().ContinueWith(t => loadingFrame.Continue = false);
+            Dispatcher.PushFrame(loadingFrame);
             CreateResultsLayer();
 
             // The key must be read before GetAerialLayerURIs, because each Bing layer copies
@@ -208,7 +217,7 @@ namespace GarteNor.Map.Infrastructure
                     var parts = item.ToString().Split(':');
 
                     if(lyr.DisplayName.ToUpper().Contains(parts[0].ToUpper())) {
-                        lyr.Opacity = double.Parse(parts[1]);
+                        lyr.Opacity = double.Parse(parts[1], CultureInfo.InvariantCulture);
                     }
                 }
                 catch(Exception) { }
@@ -237,7 +246,8 @@ namespace GarteNor.Map.Infrastructure
 
                 // The setting is "x,y" in WGS84 (longitude, then latitude), for example
                 // "-83.0,40.0". Values that don't parse throw out of CreateMap.
-                return new MapPoint(double.Parse(initialViewpoint[0]), double.Parse(initialViewpoint[1]), SpatialReferences.Wgs84);
+                return new MapPoint(double.Parse(initialViewpoint[0], CultureInfo.InvariantCulture),
+                    double.Parse(initialViewpoint[1], CultureInfo.InvariantCulture), SpatialReferences.Wgs84);
             }
 
             // This point is used when the profile has no InitialViewpoint entry.

@@ -10,7 +10,8 @@ namespace DraraRia.ViewModel.Command.PagedResults
 
         public override bool CanExecute(object parameter)
         {
-            return (PagedResults.SelectedIndex < 10);
+            // A page holds up to ten results; the last page may hold fewer.
+            return (PagedResults.SelectedIndex + 1 < System.Math.Min(10, PagedResults.ResultCount - (PagedResults.CurrentPageNumber - 1) * 10));
         }
 
         public override void Execute(object parameter)

@@ -45,9 +45,9 @@ namespace DraraRia.ViewModel.Search.Infrastructure
 
         private void RejectInvalidCharacters()
         {
-            // Everything except letters, digits, spaces and the listed symbols is removed: "12
-            // main st." becomes "12 MAIN ST".
-            queryString = Regex.Replace(queryString, "[^A-Z0-9-@/,#|* ]", "");
+            // Everything except letters, digits, spaces, the listed symbols and the mistyped keys
+            // is removed: "12 main st." becomes "12 MAIN ST".
+            queryString = Regex.Replace(queryString, "[^A-Z0-9-@/,#|* \\\\&;]", "");
         }
 
         private void ReplaceMistypedCharacters()

@@ -56,11 +56,10 @@ namespace DraraRia.Model.Search.Query.Intersection
             var streets = queryString.Split(new string[] { IntersectionDelimiter }, StringSplitOptions.RemoveEmptyEntries);
 
             IntersectionQueryParts parsedQuery = new IntersectionQueryParts();
-            // If the query is empty or holds only "/", there is no first street and this index
-            // throws.
-            var addressSegments = SplitAddressSegments(streets[0]);
-            // The initial street must be processed first, because the cross street's state
-            // replaces it afterwards.
+            // An empty query or one holding only "/" gives an empty first street.
+            var addressSegments = SplitAddressSegments(streets.FirstOrDefault() ?? string.Empty);
+            // The initial street must be processed first, because a state given with the cross
+            // street replaces it afterwards.
             parsedQuery = ProcessInitialStreet(addressSegments, parsedQuery);
             if (streets.Length > 1)
             {
@@ -137,8 +136,7 @@ namespace DraraRia.Model.Search.Query.Intersection
             var municipalityParts = GetMunicipalityParts(addressSegments);
             var zipParts = GetZipParts(addressSegments);
             var countyParts = GetCountyParts(addressSegments);
-            // State from the cross street overwrites the first street's state, even when the cross
-            // street gives none.
+            // A state given with the cross street overwrites the first street's state.
             var state = GetState(addressSegments);
 
             queryParts.StreetPreDir2 = streetPreDir ?? string.Empty;
@@ -148,7 +146,7 @@ namespace DraraRia.Model.Search.Query.Intersection
             queryParts.Municipality.AddRange(municipalityParts);
             queryParts.ZipCode.AddRange(zipParts);
             queryParts.County.AddRange(countyParts);
-            queryParts.State = state ?? string.Empty;
+            if (HasState(addressSegments)) queryParts.State = state;
 
             return queryParts;
         }

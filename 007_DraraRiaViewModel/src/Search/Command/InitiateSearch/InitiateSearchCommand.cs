@@ -4,6 +4,7 @@ using GalaSoft.MvvmLight.Messaging;
 using DraraRia.Model.Search.Process;
 using DraraRia.Model.Search.Result;
 using DraraRia.ViewModel.Command.Core;
+using DraraRia.ViewModel.FrameworkWrappers;
 using DraraRia.ViewModel.Message;
 using DraraRia.ViewModel.Search.Infrastructure;
 
@@ -17,18 +18,20 @@ namespace DraraRia.ViewModel.Search.Command.InitiateSearch
     {
         readonly ICurrentSearchResult currentSearchResult;
         readonly IMapSearcher mapSearcher;
+        readonly IMessageBox messageBox;
         readonly IMessenger messenger;
         readonly ISearchQueryString searchQueryString;
         readonly ISearchResults searchResults;
 
         public InitiateSearchCommand(ISearchQueryString searchQueryString, ICurrentSearchResult currentSearchResult,
-            IMapSearcher mapSearcher, IMessenger messenger, ISearchResults searchResults)
+            IMapSearcher mapSearcher, IMessenger messenger, ISearchResults searchResults, IMessageBox messageBox)
         {
             this.searchQueryString = searchQueryString;
             this.currentSearchResult = currentSearchResult;
             this.mapSearcher = mapSearcher;
             this.messenger = messenger;
             this.searchResults = searchResults;
+            this.messageBox = messageBox;
         }
 
         public override bool CanExecute(object parameter)
@@ -36,7 +39,7 @@ namespace DraraRia.ViewModel.Search.Command.InitiateSearch
             return !string.IsNullOrEmpty(searchQueryString.SearchQueryString);
         }
 
-        static void DumpAggregateExceptionToMessageBox(AggregateException ex)
+        void DumpAggregateExceptionToMessageBox(AggregateException ex)
         {
             string innerExceptionMessages = string.Empty;
 
@@ -44,6 +47,8 @@ namespace DraraRia.ViewModel.Search.Command.InitiateSearch
             {
                 innerExceptionMessages += e.Message;
             }
+
+            messageBox.Show(innerExceptionMessages, "Search Error");
         }
 
         protected override void ExecuteInternal(string parameter)
@@ -71,7 +76,9 @@ namespace DraraRia.ViewModel.Search.Command.InitiateSearch
             }
             catch (AggregateException e)
             {
+                // A failed search is reported and not announced as completed.
                 DumpAggregateExceptionToMessageBox(e);
+                return;
             }
             // Queries starting with "@" report completion but never auto-navigate, even when there
             // is a single result.
