@@ -19,12 +19,12 @@ namespace LiveCadRelay
         {
             // Decodes as UTF-16 little-endian to match SendMessage, so a 1048576-byte buffer gives
             // 524288 chars, and unfilled zero bytes decode to '\0'.
-            string returnResult = System.Text.Encoding.Unicode.GetString(bytes);
+            string decoded = System.Text.Encoding.Unicode.GetString(bytes);
 
             // Stays null when every char is '\0', so the caller can get null rather than an empty
             // string.
             string result = null;
-            foreach (var item in returnResult)
+            foreach (var item in decoded)
             {
                 if (item != '\0')
                 {
