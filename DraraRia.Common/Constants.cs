@@ -11,7 +11,7 @@ namespace DraraRia.Common
         /// <summary>
         /// Same value as NamedScales.OverviewScale, so the start view matches the overview preset.
         /// </summary>
-        public const double DefaultScale = 36112;
+        public const double DefaultScale = NamedScales.OverviewScale;
         /// <summary>
         /// Scale denominator for aerial imagery; the map layer code decides how it is applied.
         /// </summary>
