@@ -87,8 +87,7 @@ namespace DraraRia.Common
         /// </summary>
         public string GetFolderName(string folderFullPath)
         {
-            var directoryInfo = new DirectoryInfo(folderFullPath);
-            return directoryInfo.Name;
+            return new DirectoryInfo(folderFullPath).Name;
         }
     }
 }

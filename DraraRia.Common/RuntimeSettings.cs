@@ -118,25 +118,21 @@ namespace DraraRia.Common
 
         private void LoadAgencyIdFromAppConfig()
         {
-            var agencyId = appConfigRepository.GetValue(Constants.AppConfigKeys.AgencyIdKey);
             // Trimmed; stays null when the key is absent.
-            AgencyId = agencyId?.Trim();
+            AgencyId = appConfigRepository.GetValue(Constants.AppConfigKeys.AgencyIdKey)?.Trim();
         }
 
         private void LoadProfileIdFromAppConfig()
         {
-            var profileId = appConfigRepository.GetValue(Constants.AppConfigKeys.ProfileIdKey);
-            ProfileId = profileId?.Trim();
+            ProfileId = appConfigRepository.GetValue(Constants.AppConfigKeys.ProfileIdKey)?.Trim();
         }
 
         private void LoadDisableAutomaticUpdatersFromAppConfig()
         {
             // Matching ignores case. Any other value, or a missing key, leaves updates enabled.
             var truthyValues = new[] {"TRUE","T","YES","Y","1"};
-            var programUpdateContents = appConfigRepository.GetValue(Constants.AppConfigKeys.DisableAutomaticProgramUpdatesKey);
-            DisableAutomaticProgramUpdates = truthyValues.Contains(programUpdateContents?.ToUpper());
-            var gisUpdateContents = appConfigRepository.GetValue(Constants.AppConfigKeys.DisableAutomaticGisUpdatesKey);
-            DisableAutomaticGisUpdates = truthyValues.Contains(gisUpdateContents?.ToUpper());
+            DisableAutomaticProgramUpdates = truthyValues.Contains(appConfigRepository.GetValue(Constants.AppConfigKeys.DisableAutomaticProgramUpdatesKey)?.ToUpper());
+            DisableAutomaticGisUpdates = truthyValues.Contains(appConfigRepository.GetValue(Constants.AppConfigKeys.DisableAutomaticGisUpdatesKey)?.ToUpper());
         }
 
         private void LoadEndpointsFromAppConfig()
@@ -160,10 +156,9 @@ namespace DraraRia.Common
         }
         private void LoadStreetTypesFromAppConfig()
         {
-            var streetTypes = appConfigRepository.GetValue(Constants.AppConfigKeys.StreetTypesKey);
             // A missing StreetTypes key makes this throw a NullReferenceException during
             // construction. Entries are not trimmed, so "ST, AVE" gives " AVE".
-            StreetTypes = streetTypes.Split(',');
+            StreetTypes = appConfigRepository.GetValue(Constants.AppConfigKeys.StreetTypesKey).Split(',');
         }
     }
 }
