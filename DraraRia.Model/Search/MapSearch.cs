@@ -33,7 +33,7 @@ namespace DraraRia.Model.Search
         protected static string MapField(Feature feature, string fieldName)
         {
             object fieldValue;
-            if (((IDictionary<string, object>)feature.Attributes).TryGetValue(fieldName, out fieldValue)) return fieldValue?.ToString() ?? string.Empty;
+            if (feature.Attributes.TryGetValue(fieldName, out fieldValue)) return fieldValue?.ToString() ?? string.Empty;
             return string.Empty;
         }
 
