@@ -107,7 +107,7 @@ namespace DraraRia.Model.Search.Query.AddressPoint
         {
             if (ShouldAddWhereClause(streetName, streetNameFieldName))
             {
-                streetName = streetName.Replace("*", wildcard);
+                streetName = streetName.Replace(WildCardSearchIndicator, wildcard);
                 QueryBuilder.AppendLine(" AND (" + streetNameFieldName + " LIKE '" + EscapeValue(streetName) + wildcard + "'");
                 BuildStreetAliasClause(streetName, streetAliasFieldName, wildcard);
             }

@@ -108,7 +108,7 @@ namespace DraraRia.Model.Search.Query.Intersection
         {
             if (HasDirectional(streetParts)) streetParts = streetParts.Skip(1).ToArray();
 
-            return string.Join(" ", streetParts);
+            return string.Join(StreetDelimiter, streetParts);
         }
 
         private string[] GetZipParts(string[] addressSegments)
