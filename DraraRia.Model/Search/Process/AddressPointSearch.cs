@@ -46,8 +46,7 @@ namespace DraraRia.Model.Search.Process
 
         protected override AddressPointSearchResult CreateSearchResultInternal(IAddressPointSearchLayer layer, Feature feature)
         {
-            AddressPointSearchLayerSettings settings = layer.Settings;
-            return MapSearchResult(feature, settings);
+            return MapSearchResult(feature, layer.Settings);
         }
 
         protected override async Task SearchInternalAsync(string searchQuery)
@@ -119,8 +118,7 @@ namespace DraraRia.Model.Search.Process
                     // it jointly.
                     if (searchResults.RawResults.Count >= applicationSettings.SearchSettings.MaxSearchResults)
                         break;
-                    AddressPointSearchResult searchResult = CreateSearchResult(layer, feature);
-                    searchResults.RawResults.Add(searchResult);
+                    searchResults.RawResults.Add(CreateSearchResult(layer, feature));
                 }
             }
         }

@@ -43,8 +43,7 @@ namespace DraraRia.Model.Search.Process
 
         protected override IntersectionSearchResult CreateSearchResultInternal(IIntersectionSearchLayer layer, Feature feature)
         {
-            IntersectionSearchLayerSettings layerSettings = layer.Settings;
-            return MapSearchResult(feature, layerSettings);
+            return MapSearchResult(feature, layer.Settings);
         }
 
         protected override async Task SearchInternalAsync(string searchQuery)
@@ -107,8 +106,7 @@ namespace DraraRia.Model.Search.Process
                     // it jointly.
                     if (searchResults.RawResults.Count >= applicationSettings.SearchSettings.MaxSearchResults)
                         break;
-                    IntersectionSearchResult searchResult = CreateSearchResult(searchLayer, feature);
-                    searchResults.RawResults.Add(searchResult);
+                    searchResults.RawResults.Add(CreateSearchResult(searchLayer, feature));
                 }
             }
         }

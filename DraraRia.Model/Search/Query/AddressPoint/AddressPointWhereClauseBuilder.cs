@@ -24,8 +24,7 @@ namespace DraraRia.Model.Search.Query.AddressPoint
         {
             AssembleClauses(layer, parsedQuery);
 
-            var finalWhereClause = GetFinalWhereClause();
-            return finalWhereClause;
+            return GetFinalWhereClause();
         }
 
         private void AssembleClauses(IAddressPointSearchLayer layer, AddressPointQueryParts parsedQuery)
