@@ -116,8 +116,8 @@ namespace DraraRia.Repository.Cache
             {
                 var cachedFileName = path.GetFileName(cachedFilePath);
                 // Match is by substring, so a short cached name can match a longer listed path.
-                var guid = gisDataFileNames.FirstOrDefault(p => p.Contains(cachedFileName));
-                if (guid != null)
+                var listedFileName = gisDataFileNames.FirstOrDefault(p => p.Contains(cachedFileName));
+                if (listedFileName != null)
                 {
                     var destination = path.Combine(runtimeSettings.GisDataFolder, cachedFileName);
                     CopyFileFromCache(cachedFilePath, destination);
@@ -125,7 +125,7 @@ namespace DraraRia.Repository.Cache
             }
 
             var folders = directory.GetDirectories(folderName);
-            foreach (var cachedFilePath in folders) CopyFilesFromCacheRecursive(cachedFilePath);
+            foreach (var cachedFolderPath in folders) CopyFilesFromCacheRecursive(cachedFolderPath);
         }
 
         private void CreateCacheFolderIfMissing()
