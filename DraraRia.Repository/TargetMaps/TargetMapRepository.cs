@@ -259,8 +259,8 @@ namespace DraraRia.Repository.TargetMaps
                     var endPosition = folderName.IndexOf(")", startPosition, StringComparison.Ordinal);
                     // Only the first character inside the parentheses is kept, for example "(Odd)"
                     // gives "O".
-                    var oddEvenFilterArray = folderName.Substring(startPosition + 1, endPosition - 1 - startPosition);
-                    oddEvenFilter = oddEvenFilterArray[0].ToString().ToUpper();
+                    var oddEvenFilterText = folderName.Substring(startPosition + 1, endPosition - 1 - startPosition);
+                    oddEvenFilter = oddEvenFilterText[0].ToString().ToUpper();
 
                     //  Update folder name
                     folderName = folderName.Substring(0, startPosition) + folderName.Substring(endPosition + 1);
