@@ -66,11 +66,11 @@ namespace DraraRia.Repository.CommonName.Reader.TextFile
                 double lon = 0;
                 // A last field without a separator makes the second index throw; the catch then
                 // drops the whole line.
-                var latLonString = parts[parts.Length - 1].Split(new[] {",", "~"}, StringSplitOptions.None);
+                var latLonParts = parts[parts.Length - 1].Split(new[] {",", "~"}, StringSplitOptions.None);
                 // The coordinate field is removed only when both numbers parse, so a plain address
                 // in last place is kept.
-                if (double.TryParse(latLonString[0]?.Trim(), out lat))
-                    if (double.TryParse(latLonString[1]?.Trim(), out lon))
+                if (double.TryParse(latLonParts[0]?.Trim(), out lat))
+                    if (double.TryParse(latLonParts[1]?.Trim(), out lon))
                         parts = parts.Take(parts.Count() - 1).ToArray();
                 if (parts.Length > 1)
                 {
