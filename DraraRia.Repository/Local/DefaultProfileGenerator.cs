@@ -63,7 +63,7 @@ namespace DraraRia.Repository.Local
         {
             // Load returns default(T) when the file is missing; the profile then has no files.
             var gisSettings =
-                ((ILocalJsonRepository)settingsRepository).Load<GisDataSettings>(
+                settingsRepository.Load<GisDataSettings>(
                     "GisDataSettings.json");
             var files = gisSettings == null ? new string[0] : GetGisDataFiles(gisSettings);
             result.GisDataFiles = files;
@@ -73,7 +73,7 @@ namespace DraraRia.Repository.Local
         {
             // Same rule as the GIS settings: a missing TargetMapPaths.json leaves no paths.
             var targetMapSettings =
-                ((ILocalJsonRepository)settingsRepository).Load<TargetMapSettings>(
+                settingsRepository.Load<TargetMapSettings>(
                     "TargetMapPaths.json");
             result.TargetMapPaths = targetMapSettings?.TargetMapPaths ?? new string[0];
         }
