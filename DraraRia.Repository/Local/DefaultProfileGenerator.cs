@@ -65,8 +65,7 @@ namespace DraraRia.Repository.Local
             var gisSettings =
                 settingsRepository.Load<GisDataSettings>(
                     "GisDataSettings.json");
-            var files = gisSettings == null ? new string[0] : GetGisDataFiles(gisSettings);
-            result.GisDataFiles = files;
+            result.GisDataFiles = gisSettings == null ? new string[0] : GetGisDataFiles(gisSettings);
         }
 
         private void SetDefaultTargetMapPaths(AgencySettings result)

@@ -24,8 +24,7 @@ namespace DraraRia.Repository.Settings
             profile = localProfileRepository.GetProfile($"{runtimeSettings.AgencyId}.{runtimeSettings.ProfileId}");
 
             GisDataFiles = profile.GisDataFiles;
-            var constants = jsonSettingsRepository.Load<SearchSettings>("SearchSettings.json");
-            SearchSettings = constants;
+            SearchSettings = jsonSettingsRepository.Load<SearchSettings>("SearchSettings.json");
             TargetMapSettings = LoadTargetMapSettings(jsonSettingsRepository);
         }
 
