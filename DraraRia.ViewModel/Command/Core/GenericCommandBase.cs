@@ -6,19 +6,18 @@ namespace DraraRia.ViewModel.Command.Core
 
         public sealed override void Execute(object parameter)
         {
-            object param = parameter;
-            if (!CanExecute(param))
+            if (!CanExecute(parameter))
             {
                 return;
             }
 
-            if (param == null && typeof(T).IsValueType)
+            if (parameter == null && typeof(T).IsValueType)
             {
                 ExecuteInternal(default(T));
             }
             else
             {
-                ExecuteInternal((T)param);
+                ExecuteInternal((T)parameter);
             }
         }
     }
