@@ -15,9 +15,7 @@ namespace DraraRia.ViewModel.Map.Command
         {
             // Halves the current scale, never going below 141: a current scale of 200 yields 141,
             // not 100.
-            double zoomInFactor = Math.Max(141, MapScaleProvider.CurrentScale / 2.0);
-
-            base.ExecuteInternal(zoomInFactor);
+            base.ExecuteInternal(Math.Max(141, MapScaleProvider.CurrentScale / 2.0));
         }
     }
 }

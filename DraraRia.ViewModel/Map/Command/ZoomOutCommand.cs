@@ -17,9 +17,7 @@ namespace DraraRia.ViewModel.Map.Command
         {
             // Doubles the current scale, capped at 9244672: a current scale of 6000000 yields
             // 9244672, not 12000000.
-            double zoomOutFactor = Math.Min(9244672, MapScaleProvider.CurrentScale * 2.0);
-
-            base.ExecuteInternal(zoomOutFactor);
+            base.ExecuteInternal(Math.Min(9244672, MapScaleProvider.CurrentScale * 2.0));
         }
     }
 }
