@@ -1,3 +1,4 @@
+using DraraRia.Common;
 using DraraRia.ViewModel.Keyboard;
 using DraraRia.ViewModel.Map.Infrastructure;
 using System;
@@ -15,7 +16,7 @@ namespace DraraRia.ViewModel.Map.Command
         {
             // Halves the current scale, never going below 141: a current scale of 200 yields 141,
             // not 100.
-            base.ExecuteInternal(Math.Max(141, MapScaleProvider.CurrentScale / 2.0));
+            base.ExecuteInternal(Math.Max(Constants.MinimumScale, MapScaleProvider.CurrentScale / 2.0));
         }
     }
 }

@@ -1,3 +1,4 @@
+using DraraRia.Common;
 using DraraRia.ViewModel.Keyboard;
 using DraraRia.ViewModel.Map.Infrastructure;
 using System;
@@ -17,7 +18,7 @@ namespace DraraRia.ViewModel.Map.Command
         {
             // Doubles the current scale, capped at 9244672: a current scale of 6000000 yields
             // 9244672, not 12000000.
-            base.ExecuteInternal(Math.Min(9244672, MapScaleProvider.CurrentScale * 2.0));
+            base.ExecuteInternal(Math.Min(Constants.MaximumScale, MapScaleProvider.CurrentScale * 2.0));
         }
     }
 }

@@ -1,4 +1,5 @@
 using GalaSoft.MvvmLight.Messaging;
+using DraraRia.Common;
 using DraraRia.ViewModel.Message;
 
 namespace DraraRia.ViewModel.Map.Infrastructure
@@ -8,7 +9,7 @@ namespace DraraRia.ViewModel.Map.Infrastructure
     /// </summary>
     public class MapScaleProvider : IMapScaleProvider
     {
-        private static double currentZoomLevel = 36112;
+        private static double currentZoomLevel = Constants.DefaultScale;
         private readonly IMapScaleChangedMessageFactory mapScaleChangedMessageFactory;
         private readonly IMessenger messenger;
 
