@@ -68,8 +68,8 @@ namespace GarteNor
         /// </summary>
         private bool CreateAgencyIdSettingIfMissing()
         {
-            var localProfileRepository = container.Resolve<IAppConfigRepository>();
-            var agencySetting = localProfileRepository.GetValue("AgencyId");
+            var appConfigRepository = container.Resolve<IAppConfigRepository>();
+            var agencySetting = appConfigRepository.GetValue("AgencyId");
             if (string.IsNullOrWhiteSpace(agencySetting))
             {
                 container.Resolve<IMessageBox>().Show("The AgencyId setting is currently blank.  " +
@@ -95,11 +95,11 @@ namespace GarteNor
         /// </summary>
         private void CreateProfileIdSettingIfMissing()
         {
-            var localProfileRepository = container.Resolve<IAppConfigRepository>();
-            var profileSetting = localProfileRepository.GetValue("ProfileId");
+            var appConfigRepository = container.Resolve<IAppConfigRepository>();
+            var profileSetting = appConfigRepository.GetValue("ProfileId");
             if (string.IsNullOrWhiteSpace(profileSetting))
             {
-                localProfileRepository.AddOrUpdate("ProfileId", "Default");
+                appConfigRepository.AddOrUpdate("ProfileId", "Default");
             }
         }
 
