@@ -12,12 +12,12 @@ namespace DraraRia.ViewModel.Help
         private readonly IViewCloser closer;
         private readonly Settings.ISettingsFactory settingsFactory;
 
-        public HelpViewModel(IView settingsView, IJsonSettingsRepository settingsRepository,
+        public HelpViewModel(IView helpView, IJsonSettingsRepository settingsRepository,
             ICloseViewCommandFactory closeViewCommandFactory,
             IViewCloserFactory viewCloserFactory, Settings.ISettingsFactory settingsFactory)
         {
             this.settingsFactory = settingsFactory;
-            closer = viewCloserFactory.Create(settingsView);
+            closer = viewCloserFactory.Create(helpView);
             CloseCommand = closeViewCommandFactory.Create(closer);
         }
 

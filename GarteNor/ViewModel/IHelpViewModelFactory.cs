@@ -11,6 +11,6 @@ namespace GarteNor.ViewModel
     [IocFactory]
     public interface IHelpViewModelFactory
     {
-        IHelpViewModel Create(IView settingsView);
+        IHelpViewModel Create(IView helpView);
     }
 }
