@@ -29,7 +29,7 @@ namespace GarteNor.ViewModel
         /// </summary>
         public override void Execute(object parameter)
         {
-            var aboutDialog = (IView) viewFactory.Create<IAboutDialog>();
+            var aboutDialog = viewFactory.Create<IAboutDialog>();
 
             ((Window) aboutDialog).Owner = (Window) mainView;
             aboutDialog.DataContext = aboutViewModel;

@@ -29,7 +29,7 @@ namespace GarteNor.ViewModel
         /// </summary>
         public override void Execute(object parameter)
         {
-            var helpDialog = (IView) viewFactory.Create<IHelpDialog>();
+            var helpDialog = viewFactory.Create<IHelpDialog>();
 
             ((Window) helpDialog).Owner = (Window) mainView;
             helpDialog.DataContext = helpViewModelFactory.Create(helpDialog);
