@@ -214,7 +214,7 @@ namespace GarteNor.Map.Infrastructure
             // ':' or with an unparsable number is ignored.
             foreach(var item in layersToSetOpacity) {
                 try {
-                    var parts = item.ToString().Split(':');
+                    var parts = item.Split(':');
 
                     if(lyr.DisplayName.ToUpper().Contains(parts[0].ToUpper())) {
                         lyr.Opacity = double.Parse(parts[1], CultureInfo.InvariantCulture);
