@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using Esri.ArcGISRuntime.Controls;
+using DraraRia.Common;
 
 // ReSharper disable once CheckNamespace
 
@@ -16,7 +17,7 @@ namespace GarteNor.Behaviors
         /// </summary>
         public static readonly DependencyProperty ZoomLevelProperty =
             DependencyProperty.RegisterAttached("ZoomLevel", typeof(double), typeof(ZoomBehavior),
-                new PropertyMetadata(36112d, OnZoomLevelChanged));
+                new PropertyMetadata(Constants.DefaultScale, OnZoomLevelChanged));
 
         public static double GetZoomLevel(DependencyObject obj)
         {

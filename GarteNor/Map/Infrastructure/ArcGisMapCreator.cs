@@ -158,7 +158,7 @@ namespace GarteNor.Map.Infrastructure
             layer.DisplayName = layerName + "Aerial";
 
             // At scales smaller than 1:5000 (zoomed further out) the aerial is not drawn.
-            layer.MinScale = 5000;
+            layer.MinScale = Constants.AerialMinScale;
             layer.IsVisible = isVisible;
 
             AddLayerToList(layer);
