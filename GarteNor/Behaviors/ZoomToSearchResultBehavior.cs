@@ -35,8 +35,7 @@ namespace GarteNor.Behaviors
         {
             var currentScale = target.Scale;
             const double preferredZoomScale = 36112d;
-            var zoomScale = currentScale / preferredZoomScale;
-            return zoomScale;
+            return currentScale / preferredZoomScale;
         }
 
         /// <summary>

@@ -104,9 +104,7 @@ namespace GarteNor.Map.Infrastructure
         /// </summary>
         private static FeatureLayer CreateFeatureLayer([NotNull] GeodatabaseFeatureTable table) {
             try {
-                var layer = new FeatureLayer {ID = table.Name, DisplayName = GetLayerDisplayName(table.Name), FeatureTable = table};
-
-                return layer;
+                return new FeatureLayer {ID = table.Name, DisplayName = GetLayerDisplayName(table.Name), FeatureTable = table};
             }
             catch(Exception e) {
                 Logger.Warn("Error in CreateFeatureLayer for table name: " + table.Name + " - " + e.Message);
