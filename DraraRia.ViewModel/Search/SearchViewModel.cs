@@ -274,8 +274,7 @@ namespace DraraRia.ViewModel.Search
                 var addressChunks = chunks[1].Split(new[] {",","~"}, StringSplitOptions.None);
                 if (addressChunks[0].Trim().ToUpper() == address && addressChunks[1].Trim().ToUpper() == city)
                 {
-                    var commonName = chunks[0].Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries)[0].Trim().ToUpper();
-                    return commonName;
+                    return chunks[0].Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries)[0].Trim().ToUpper();
                 }
             }
             catch (Exception ex)
@@ -393,9 +392,7 @@ namespace DraraRia.ViewModel.Search
             {
                 var pageCount = CalculatePageCount();
 
-                var nextPageLabel = $"Page {CurrentPageNumber} of {pageCount}";
-
-                return nextPageLabel;
+                return $"Page {CurrentPageNumber} of {pageCount}";
             }
         }
 
@@ -481,8 +478,7 @@ namespace DraraRia.ViewModel.Search
         /// </summary>
         private double CalculatePageCount()
         {
-            var pageCount = ((rawResults.Count - 1) / 10) + 1;
-            return pageCount;
+            return ((rawResults.Count - 1) / 10) + 1;
         }
 
         /// <summary>
@@ -503,8 +499,7 @@ namespace DraraRia.ViewModel.Search
 
         private IEnumerable<SearchResult> GetCurrentPageResults()
         {
-            var currentPageResults = rawResults.Skip(currentPage * 10).Take(10);
-            return currentPageResults;
+            return rawResults.Skip(currentPage * 10).Take(10);
         }
 
         private void HandleSearchCompleted(SearchCompletedMessage obj)
@@ -634,8 +629,7 @@ namespace DraraRia.ViewModel.Search
 
         private string SanitizeQueryString(string value)
         {
-            var result = queryStringSanitizer.Sanitize(value);
-            return result;
+            return queryStringSanitizer.Sanitize(value);
         }
 
         /// <summary>
@@ -691,8 +685,7 @@ namespace DraraRia.ViewModel.Search
         {
             // Short-circuiting reads rawResults[0] only when there is exactly one result. A single
             // result that is not a common name skips the list, while zero results still show it.
-            var showResults = rawResults.Count != 1 || rawResults[0].SearchResultType == "CommonName";
-            return showResults;
+            return rawResults.Count != 1 || rawResults[0].SearchResultType == "CommonName";
         }
 
         private void ShowSearchResults()
