@@ -87,9 +87,7 @@ namespace DraraRia.ViewModel.RemoteData
 
         private void SendCompletedMessage()
         {
-            CacheUpdateCompletedMessage message = this.cacheUpdateMessageFactory.CreateCompletedMessage();
-            
-            this.messenger.Send(message);
+            this.messenger.Send(this.cacheUpdateMessageFactory.CreateCompletedMessage());
         }
 
         public async Task UpdateCacheFromRemoteSourceAsync(string fileName, IProgress<CacheUpdateProgressInfo> overallProgress, IProgress<FileDownloadProgressInfo> downloadProgress)
@@ -161,8 +159,7 @@ namespace DraraRia.ViewModel.RemoteData
 
         private void SendProgressMessage()
         {
-            CacheUpdateProgressMessage message = this.cacheUpdateMessageFactory.CreateProgressMessage(this.updateCount, this.completedCount);
-            this.messenger.Send(message);
+            this.messenger.Send(this.cacheUpdateMessageFactory.CreateProgressMessage(this.updateCount, this.completedCount));
         }
 
         private async Task<Stream> GetDataFromRemote(string fileName, MemoryStream outputStream, long currentOffset, int chunkSize)

@@ -487,14 +487,12 @@ namespace DraraRia.ViewModel.Search
         private void Cancel()
         {
             CloseSearchResults();
-            var showOnScreenKeyboardMessage = new ShowOnScreenKeyboardMessage();
-            messenger.Send(showOnScreenKeyboardMessage);
+            messenger.Send(new ShowOnScreenKeyboardMessage());
         }
 
         private void CloseSearchResults()
         {
-            var message = new CloseSearchResultsMessage();
-            messenger.Send(message);
+            messenger.Send(new CloseSearchResultsMessage());
         }
 
         private IEnumerable<SearchResult> GetCurrentPageResults()

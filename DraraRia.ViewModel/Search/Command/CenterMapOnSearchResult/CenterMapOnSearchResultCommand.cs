@@ -45,9 +45,8 @@ namespace DraraRia.ViewModel.Search.Command.CenterMapOnSearchResult
 
         private void SendSearchResultSelectedMessage(SearchResult searchResult)
         {
-            var message = new SearchResultSelectedMessage(searchResult);
             // Delivered through the messenger, so this command holds no reference to the map.
-            messenger.Send(message);
+            messenger.Send(new SearchResultSelectedMessage(searchResult));
         }
     }
 }

@@ -106,9 +106,7 @@ namespace DraraRia.ViewModel.Search.Command.InitiateSearch
         void SelectSearchResult()
         {
             // Only reached when exactly one result exists, so index 0 is that result.
-            var searchResultSelectedMessage = new SearchResultSelectedMessage(searchResults.RawResults[0]);
-
-            messenger.Send(searchResultSelectedMessage);
+            messenger.Send(new SearchResultSelectedMessage(searchResults.RawResults[0]));
 
             searchQueryString.SearchQueryString = string.Empty;
         }

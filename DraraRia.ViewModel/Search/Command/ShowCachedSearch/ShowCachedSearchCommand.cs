@@ -37,8 +37,7 @@ namespace DraraRia.ViewModel.Search.Command.ShowCachedSearch
                 return;
             }
 
-            var showMessages = new ShowCachedResultsMessage();
-            messenger.Send(showMessages);
+            messenger.Send(new ShowCachedResultsMessage());
         }
 
         void HandleSearchCompleted(SearchCompletedMessage obj)
