@@ -7,6 +7,7 @@ using System.Windows.Input;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
+using DraraRia.Common;
 using DraraRia.Model;
 using DraraRia.Model.Search.Process;
 using DraraRia.Model.Search.Result;
@@ -478,7 +479,7 @@ namespace DraraRia.ViewModel.Search
         /// </summary>
         private double CalculatePageCount()
         {
-            return ((rawResults.Count - 1) / 10) + 1;
+            return ((rawResults.Count - 1) / Constants.SearchResultsDialog.ItemsPerPage) + 1;
         }
 
         /// <summary>
@@ -497,7 +498,7 @@ namespace DraraRia.ViewModel.Search
 
         private IEnumerable<SearchResult> GetCurrentPageResults()
         {
-            return rawResults.Skip(currentPage * 10).Take(10);
+            return rawResults.Skip(currentPage * Constants.SearchResultsDialog.ItemsPerPage).Take(Constants.SearchResultsDialog.ItemsPerPage);
         }
 
         private void HandleSearchCompleted(SearchCompletedMessage obj)

@@ -1,4 +1,5 @@
 using GalaSoft.MvvmLight;
+using DraraRia.Common;
 using DraraRia.Model;
 using DraraRia.ViewModel.Command.PagedResults;
 using DraraRia.ViewModel.Core;
@@ -155,13 +156,13 @@ namespace DraraRia.ViewModel.TargetMaps
 
         private double CalculatePageCount()
         {
-            return ((this.rawResults.Count - 1) / 10) + 1;
+            return ((this.rawResults.Count - 1) / Constants.TargetMapsDialog.ItemsPerPage) + 1;
         }
 
         private IEnumerable<TargetMap> GetCurrentPageResults()
         {
             // Example: page index 2 skips 20 items and takes at most 10.
-            return this.rawResults.Skip(this.currentPage * 10).Take(10);
+            return this.rawResults.Skip(this.currentPage * Constants.TargetMapsDialog.ItemsPerPage).Take(Constants.TargetMapsDialog.ItemsPerPage);
         }
 
         private void SetHeaderText()
